@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    /// <summary>
+    /// A custom handler that implements the CloudRecoBehaviour functionalities
+    /// </summary>
+    public class CloudRecoBehaviour : CloudRecoAbstractBehaviour
+    {
+    
+    }
+}
