@@ -56,34 +56,34 @@ public class LoadScene : MonoBehaviour {
             switch (rande)
             {
                 case 0: 
-                    tishi.GetComponent<Text>().text = "小提示：可以同时进行两张卡牌的技能展示";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：可以同时进行两张卡牌的技能展示";
                     break;
                 case 1:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌战斗只限定两个英雄，否则无法正常战斗";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌战斗只限定两个英雄，否则无法正常战斗";
                     break;
                 case 2:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌战斗期间不可以更换其他卡牌，否则无法正常战斗";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌战斗期间不可以更换其他卡牌，否则无法正常战斗";
                     break;
                 case 3:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌展示时，可以触摸屏幕进行360°水平旋转";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌展示时，可以触摸屏幕进行360°水平旋转";
                     break;
                 case 4:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌展示时，可以触摸屏幕进行360°水平旋转";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌展示时，可以触摸屏幕进行360°水平旋转";
                     break;
                 case 5:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌战斗期间不可以更换其他卡牌，否则无法正常战斗";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌战斗期间不可以更换其他卡牌，否则无法正常战斗";
                     break;
                 case 6:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌战斗只限定两个英雄，否则无法正常战斗";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌战斗只限定两个英雄，否则无法正常战斗";
                     break;
                 case 7:
-                    tishi.GetComponent<Text>().text = "小提示：可以同时进行两张卡牌的技能展示";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：可以同时进行两张卡牌的技能展示";
                     break;
                 case 8:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌战斗必须有两个英雄，否则无法开始战斗";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌战斗必须有两个英雄，否则无法开始战斗";
                     break;
                 case 9:
-                    tishi.GetComponent<Text>().text = "小提示：卡牌战斗期间不可以更换其他卡牌，否则无法正常战斗";
+                    tishi.GetComponent<UnityEngine.UI.Text>().text = "小提示：卡牌战斗期间不可以更换其他卡牌，否则无法正常战斗";
                     break;
     
                

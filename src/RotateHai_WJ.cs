@@ -1,5 +1,11 @@
 using UnityEngine;
 
+public enum ControlType01:int
+{
+    mouseCon = 0,
+    touchCon = 1,
+}
+
 /// <summary>
 /// Spins a model by mouse or touch drag, with easing, only outside combat.
 /// </summary>
