@@ -33,9 +33,8 @@ public class PK_HP_YH : MonoBehaviour {
 	
     void Update()
     {
-        // Death is reported only while in combat and the bar is exactly empty; any other state
-        // clears it every frame.
-        if (!OnTime_YH.isZD_ZS || slider.value != 0)
+        // Death is cleared out of combat; a bar with health left does not clear another bar's death.
+        if (!OnTime_YH.isZD_ZS)
         {
             isSiWang = false;
         }
