@@ -265,7 +265,7 @@ public class Quan_Control_YH : MonoBehaviour
             quan02.SetActive(false);
             ef_quan_qilang.SetActive(false);
             isSkill02 = false;
-            Skill_ZS_YH.isSkill01 = false;
+            Skill_ZS_YH.isSkill02 = false;
         }
     }
 
@@ -290,7 +290,7 @@ public class Quan_Control_YH : MonoBehaviour
             quan01.SetActive(false);
             ef_quan_qilang.SetActive(false);
             isSkill01 = false;
-            Skill_ZS_YH.isSkill02 = false;
+            Skill_ZS_YH.isSkill01 = false;
         }
     }
 

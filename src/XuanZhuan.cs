@@ -122,8 +122,7 @@ public class XuanZhuan : MonoBehaviour {//环绕旋转  末尾放着判断
 
 
 
-				// isXianSi is never set in this class, so this block runs only if it becomes true
-				// elsewhere.
+				// isXianSi is set once a tagged model has entered the trigger.
 				if (isXianSi == true) {
 						// The target's collider being enabled is what marks a card as in view,
 						// driving isTagQua.
@@ -152,6 +151,7 @@ public class XuanZhuan : MonoBehaviour {//环绕旋转  末尾放着判断
 				if (otherObj.tag != null && !otherObj.tag.Equals ("Untagged")) {
 						m_gaTag = otherObj.transform;
 						m_isSkill = true;
+						isXianSi = true;
 						
 		
 				}
