@@ -68,14 +68,14 @@ public static class Program
             h.Show();
         Player.Run(0.5f);
         scene.startButtons.OnButtonKaiShi();
-        Console.WriteLine("   start pressed: " + string.Join(" and ", cards));
+        Console.WriteLine("   start pressed: " + string.Join(" and ", cards) + "; each change of the bars is a landed hit");
         string bars = "";
         for (t = 0; t < 300f && !PK_HP_YH.isSiWang; t += Time.deltaTime)
         {
             Player.Frame();
             string now = string.Join(", ", scene.heroes.Select(h => h.card + " " + h.bar.value.ToString("0.00")));
             if (now != bars)
-                Console.WriteLine("   " + t.ToString("0.0").PadLeft(5) + " s  hit: " + now);
+                Console.WriteLine("   " + t.ToString("0.0").PadLeft(5) + " s  bars: " + now);
             bars = now;
         }
         Player.Run(1f);
