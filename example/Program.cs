@@ -18,7 +18,7 @@ public static class Program
         Console.OutputEncoding = System.Text.Encoding.UTF8;
 
         Console.WriteLine("1. loading");
-        Scene scene = Scenes.Open("Main_02_YH", cards);
+        Scene scene = Scenes.Open("Main_02_YH", false, cards);
         Player.Run(4.5f);
         Console.WriteLine("   tip: " + scene.tip.GetComponent<UnityEngine.UI.Text>().text);
         Console.WriteLine("   bar: " + scene.loading.GetComponent<UnityEngine.UI.Image>().fillAmount.ToString("0.00"));
@@ -27,7 +27,7 @@ public static class Program
 
         Console.WriteLine("2. showcase");
         scene.menu.Button_ZhanSi();
-        scene = Scenes.Open(Application.loadedLevelName, cards);
+        scene = Scenes.Open(Application.loadedLevelName, false, cards);
         Console.WriteLine("   loaded " + Application.loadedLevelName);
         Hero hero = scene.heroes[0];
         Player.Frame();
@@ -61,7 +61,7 @@ public static class Program
 
         Console.WriteLine("3. battle");
         scene.menu.Button_Time();
-        scene = Scenes.Open(Application.loadedLevelName, cards);
+        scene = Scenes.Open(Application.loadedLevelName, false, cards);
         Console.WriteLine("   loaded " + Application.loadedLevelName + ", loading...");
         Player.Run(4.5f);
         foreach (Hero h in scene.heroes)
@@ -84,7 +84,7 @@ public static class Program
 
         Console.WriteLine("4. back to the main menu");
         scene.back.OnButtonJumpMain02();
-        scene = Scenes.Open(Application.loadedLevelName, cards);
+        scene = Scenes.Open(Application.loadedLevelName, false, cards);
         Player.Run(4.5f);
         Console.WriteLine("   loaded " + Application.loadedLevelName + ", fight on: " + Fight_Start.isFight);
         return 0;

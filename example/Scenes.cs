@@ -11,7 +11,6 @@ public class Hero
     public string card;
     public GameObject target;
     public GameObject model;
-    public MonoBehaviour controller;
     public UISlider bar;
 
     public void Show() { target.GetComponent<TrackableBehaviour>().SetStatus(TrackableBehaviour.Status.TRACKED); }
@@ -47,15 +46,17 @@ public static class Scenes
     static readonly System.Type[] OlderControllers = { typeof(Jian_Control_YH), null, typeof(Ke_Control_YH), typeof(Qing_Control_YH),
         typeof(Quan_Control_YH), typeof(Xiang_Control_YH), null, typeof(YingWU_Contral_YH) };
 
-    // A level load: the scene is cleared and the named level is built with the cards on the table.
-    public static Scene Open(string level, params string[] cards)
+    // A level load: the scene is cleared and the named level is built with the cards on the table,
+    // their heroes driven by the New_* controllers or by the older ones.
+    public static Scene Open(string level, bool older, params string[] cards)
     {
         Player.Clear();
         Scene scene = new Scene();
         if (level == "Text_YH_ZS")
         {
             scene.menu = Make<OnTime_YH>("Menu");
-            Showcase(scene, cards[0]);
+            Showcase(scene);
+            scene.heroes.Add(Card(cards[0], older));
             return scene;
         }
         Loading(scene);
@@ -66,7 +67,7 @@ public static class Scenes
         else if (level == "Text_YH_GT")
         {
             foreach (string card in cards)
-                scene.heroes.Add(Card(card, false));
+                scene.heroes.Add(Card(card, older));
             Battle(scene);
         }
         return scene;
@@ -89,7 +90,7 @@ public static class Scenes
     }
 
     // The loading screen, the start and cancel buttons it shows, and the recording switch.
-    public static void Loading(Scene scene)
+    static void Loading(Scene scene)
     {
         LoadScene load = Make<LoadScene>("LoadScene");
         load.UICanvas = scene.canvas = new GameObject("UICanvas");
@@ -116,7 +117,7 @@ public static class Scenes
         Make<ShareRecTest>("ShareRecTest");
     }
 
-    public static void Showcase(Scene scene, string card)
+    static void Showcase(Scene scene)
     {
         scene.camera = new GameObject("Camera");
         scene.camera.AddComponent<Collider>();
@@ -128,12 +129,10 @@ public static class Scenes
         scene.skills.fill01 = Child(scene.skills.gameObject, "fill01").AddComponent<UnityEngine.UI.Image>();
         scene.skills.fill02 = Child(scene.skills.gameObject, "fill02").AddComponent<UnityEngine.UI.Image>();
         Make<RotateHai_WJ>("RotateHai_WJ");
-        if (card != null)
-            scene.heroes.Add(Card(card, false));
     }
 
     // The fight's director, its start and back buttons, and a health bar for each hero.
-    public static void Battle(Scene scene)
+    static void Battle(Scene scene)
     {
         foreach (Hero hero in scene.heroes)
         {
@@ -164,8 +163,7 @@ public static class Scenes
         if (card == "hai")
             Wire(hero.model.AddComponent<Ontrigger>());
         MethodInfo add = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(older ? OlderControllers[i] : Controllers[i]);
-        hero.controller = (MonoBehaviour)add.Invoke(hero.model, null);
-        Wire(hero.controller);
+        Wire((MonoBehaviour)add.Invoke(hero.model, null));
         return hero;
     }
 

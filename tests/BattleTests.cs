@@ -9,12 +9,7 @@ public class BattleTests : GameTest
     static Scene Fight(bool older, params string[] cards)
     {
         Scenes.Make<OnTime_YH>("Menu").Button_Time();
-        Player.Clear();
-        Scene scene = new Scene();
-        Scenes.Loading(scene);
-        foreach (string card in cards)
-            scene.heroes.Add(Scenes.Card(card, older));
-        Scenes.Battle(scene);
+        Scene scene = Scenes.Open(Application.loadedLevelName, older, cards);
         Player.Run(4.5f);
         foreach (Hero hero in scene.heroes)
             hero.Show();

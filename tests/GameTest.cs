@@ -16,7 +16,6 @@ public abstract class GameTest
                 if (!field.IsInitOnly && !field.IsLiteral && !type.IsGenericTypeDefinition)
                     field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
         Player.Clear();
-        Player.Frame();
         Application.hasQuit = false;
         Application.loadedLevelName = "";
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;

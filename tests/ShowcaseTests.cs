@@ -8,10 +8,7 @@ public class ShowcaseTests : GameTest
     static Scene Showcase(string card, bool older)
     {
         Scenes.Make<OnTime_YH>("Menu").Button_ZhanSi();
-        Player.Clear();
-        Scene scene = new Scene();
-        Scenes.Showcase(scene, null);
-        scene.heroes.Add(Scenes.Card(card, older));
+        Scene scene = Scenes.Open(Application.loadedLevelName, older, card);
         Player.Frame();
         return scene;
     }

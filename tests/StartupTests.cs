@@ -16,7 +16,7 @@ public class StartupTests : GameTest
     [Fact]
     public void LoadingShowsATipFillsTheBarThenMakesTheCameraAndShowsTheUI()
     {
-        Scene scene = Scenes.Open("Main_02_YH");
+        Scene scene = Scenes.Open("Main_02_YH", false);
         UnityEngine.UI.Image bar = scene.loading.GetComponent<UnityEngine.UI.Image>();
         Player.Run(2f);
         Assert.Contains(scene.tip.GetComponent<UnityEngine.UI.Text>().text, Tips);
@@ -42,7 +42,7 @@ public class StartupTests : GameTest
         Resources.root = System.IO.Path.GetTempPath();
         try
         {
-            Scene scene = Scenes.Open("Main_02_YH");
+            Scene scene = Scenes.Open("Main_02_YH", false);
             Player.Run(6f);
             Assert.Null(GameObject.Find("ARCamera"));
             Assert.False(scene.canvas.activeSelf);
@@ -63,7 +63,7 @@ public class StartupTests : GameTest
     [InlineData(KeyCode.Menu)]
     public void QuitKeysQuitFromLoadingAndMenu(KeyCode key)
     {
-        Scenes.Open("Main_02_YH");
+        Scenes.Open("Main_02_YH", false);
         Input.PressKey(key);
         Player.Frame();
         Assert.True(Application.hasQuit);

@@ -15,15 +15,12 @@ namespace UnityEngine
             return !ReferenceEquals(o, null);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            GameObject source = original as GameObject;
-            if (source == null)
-                return original;
-            GameObject copy = new GameObject(source.name + "(Clone)");
-            copy.tag = source.tag;
-            copy.SetActive(source.activeSelf);
-            return copy as T;
+            GameObject copy = new GameObject(original.name + "(Clone)");
+            copy.tag = original.tag;
+            copy.SetActive(original.activeSelf);
+            return copy;
         }
     }
 

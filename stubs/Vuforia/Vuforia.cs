@@ -19,7 +19,7 @@ namespace Vuforia
         readonly List<ITrackableEventHandler> handlers = new List<ITrackableEventHandler>();
 
         public string TrackableName { get; set; }
-        public Status CurrentStatus { get; private set; } = Status.UNKNOWN;
+        Status status = Status.UNKNOWN;
 
         public void RegisterTrackableEventHandler(ITrackableEventHandler handler)
         {
@@ -29,8 +29,8 @@ namespace Vuforia
         // The camera's side: the target is seen, or lost, with a new status.
         public void SetStatus(Status newStatus)
         {
-            Status previous = CurrentStatus;
-            CurrentStatus = newStatus;
+            Status previous = status;
+            status = newStatus;
             foreach (ITrackableEventHandler handler in handlers)
                 handler.OnTrackableStateChanged(previous, newStatus);
         }
