@@ -9,6 +9,7 @@ public class Fight_Start : MonoBehaviour {
     }
 	void Start () {
         isFight = false;
+        ZD_ButtonKaiShi.isKaiShi = false;
 	}
 	
 	void Update () {

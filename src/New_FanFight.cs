@@ -49,6 +49,7 @@ public class New_FanFight : MonoBehaviour {
 
     public AudioSource sound;
 	void Start () {
+        isJian = false;
         anim = GetComponent<Animator>();
         ef_atk01.SetActive(false);
         ef_atk02.SetActive(false);

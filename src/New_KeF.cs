@@ -49,6 +49,7 @@ public class New_KeF : MonoBehaviour {
 
     public AudioSource sound;
 	void Start () {
+        isKe = false;
         anim = GetComponent<Animator>();
         ef_atk01.SetActive(false);
         ef_atk02.SetActive(false);

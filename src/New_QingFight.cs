@@ -43,6 +43,7 @@ public class New_QingFight : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		isQing = false;
 		anim = GetComponent<Animator> ();
 		ef_atk01.SetActive(false);
 		ef_atk02.SetActive(false);

@@ -38,6 +38,7 @@ public class New_QuanFight : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		isQuan = false;
 		anim = GetComponent<Animator> ();
 		ef_atk01.SetActive(false);
 		ef_atk02.SetActive(false);

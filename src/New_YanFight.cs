@@ -35,6 +35,7 @@ public class New_YanFight : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		isYan = false;
 		anim = GetComponent<Animator> ();
 		ef_atk01.SetActive(false);
 		ef_atk02.SetActive(false);

@@ -35,6 +35,7 @@ public class New_YingWuF : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		isYingWu = false;
 		anim = GetComponent<Animator> ();
 		ef_atk01.SetActive(false);
 		ef_atk02.SetActive(false);

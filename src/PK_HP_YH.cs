@@ -27,6 +27,8 @@ public class PK_HP_YH : MonoBehaviour {
 
     void Start () {
         isSiWang = false;
+        isPaiMing1 = isPaiMing2 = isPaiMing3 = isPaiMing4 = false;
+        isPaiMing5 = isPaiMing6 = isPaiMing7 = isPaiMing8 = false;
         slider = this.GetComponent<UISlider>();
         slider.value = 1;
 	}

@@ -49,6 +49,7 @@ public class Text : MonoBehaviour {
         {
             isSkill = true;
             isButton = true;
+            PK_HP_YH.isTimePK = false;
         }
 
         // 用掉的数字重新随机

@@ -8,13 +8,28 @@ public class BattleTests : GameTest
     // The battle scene as the main menu's battle button opens it: loaded, cards found, start pressed.
     static Scene Fight(bool older, params string[] cards)
     {
+        Scene scene = Cards(older, cards);
+        scene.startButtons.OnButtonKaiShi();
+        return scene;
+    }
+
+    static Scene Cards(bool older, params string[] cards)
+    {
         Scenes.Make<OnTime_YH>("Menu").Button_Time();
         Scene scene = Scenes.Open(Application.loadedLevelName, older, cards);
         Player.Run(4.5f);
         foreach (Hero hero in scene.heroes)
             hero.Show();
         Player.Run(0.5f);
-        scene.startButtons.OnButtonKaiShi();
+        return scene;
+    }
+
+    // Back to the main menu, as the back button loads it.
+    static Scene Back(Scene scene)
+    {
+        scene.back.OnButtonJumpMain02();
+        scene = Scenes.Open(Application.loadedLevelName, false);
+        Player.Run(4.5f);
         return scene;
     }
 
@@ -92,5 +107,51 @@ public class BattleTests : GameTest
         Assert.False(PK_HP_YH.is04);
         Assert.Equal(0, Text.Counter);
         Assert.True(PK_HP_YH.isTimePK);
+    }
+
+    [Fact]
+    public void AFightAfterBackStartsFreshAndItsHeroesSoundAgainInTheShowcase()
+    {
+        Scene scene = Fight(false, "hai", "fan");
+        Assert.True(RunUntil(() => PK_HP_YH.isSiWang, 120f));
+        Assert.Equal(0f, scene.heroes[1].bar.value);
+        Back(scene);
+
+        scene = Cards(false, "fan", "xiang");
+        Player.Run(5f);
+        Assert.False(Fight_Start.isFight);
+        Assert.True(scene.start.activeSelf);
+        Assert.All(scene.heroes, h => Assert.Equal(1f, h.bar.value));
+        scene.startButtons.OnButtonKaiShi();
+        Assert.True(RunUntil(() => PK_HP_YH.isSiWang, 120f));
+        Player.Run(1f);
+        Assert.Equal(0f, scene.heroes[1].bar.value);
+        Assert.True(scene.heroes[1].model.GetComponent<Animator>().GetBool("dead"));
+        Assert.False(scene.heroes[0].model.GetComponent<Animator>().GetBool("dead"));
+
+        Back(scene).menu.Button_ZhanSi();
+        scene = Scenes.Open(Application.loadedLevelName, false, "fan");
+        Player.Frame();
+        scene.heroes[0].Show();
+        Player.Frame();
+        Assert.True(scene.heroes[0].model.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Theory]
+    [InlineData("fan", "ke")]
+    [InlineData("qing", "quan")]
+    [InlineData("xiang", "wu")]
+    public void OlderControllersEndTheirSkillsInAFightAfterBack(string first, string second)
+    {
+        Scene scene = Fight(true, first, second);
+        Player.Run(10f);
+        Back(scene);
+
+        scene = Fight(true, first, second);
+        foreach (Hero hero in scene.heroes)
+        {
+            Assert.True(RunUntil(() => hero.Effect(1).activeSelf || hero.Effect(2).activeSelf, 20f), hero.card);
+            Assert.True(RunUntil(() => !hero.Effect(1).activeSelf && !hero.Effect(2).activeSelf, 10f), hero.card);
+        }
     }
 }
