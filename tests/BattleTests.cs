@@ -81,13 +81,21 @@ public class BattleTests : GameTest
     [InlineData("fan", "ke")]
     [InlineData("qing", "quan")]
     [InlineData("xiang", "wu")]
-    public void OlderControllersPlayTheirSkillsOnTextsRolls(string first, string second)
+    public void OlderControllersPlayTheirSkillsOnTextsRollsAndEndThemInAFightAfterBack(string first, string second)
     {
         Scene scene = Fight(true, first, second);
         foreach (Hero hero in scene.heroes)
             Assert.True(RunUntil(() => hero.Effect(1).activeSelf || hero.Effect(2).activeSelf, 20f), hero.card);
         Assert.True(Text.isSkill);
         Assert.Equal(2, Text.Counter);
+        Back(scene);
+
+        scene = Fight(true, first, second);
+        foreach (Hero hero in scene.heroes)
+        {
+            Assert.True(RunUntil(() => hero.Effect(1).activeSelf || hero.Effect(2).activeSelf, 20f), hero.card);
+            Assert.True(RunUntil(() => !hero.Effect(1).activeSelf && !hero.Effect(2).activeSelf, 10f), hero.card);
+        }
     }
 
     [Theory]
@@ -135,23 +143,5 @@ public class BattleTests : GameTest
         scene.heroes[0].Show();
         Player.Frame();
         Assert.True(scene.heroes[0].model.GetComponent<AudioSource>().isPlaying);
-    }
-
-    [Theory]
-    [InlineData("fan", "ke")]
-    [InlineData("qing", "quan")]
-    [InlineData("xiang", "wu")]
-    public void OlderControllersEndTheirSkillsInAFightAfterBack(string first, string second)
-    {
-        Scene scene = Fight(true, first, second);
-        Player.Run(10f);
-        Back(scene);
-
-        scene = Fight(true, first, second);
-        foreach (Hero hero in scene.heroes)
-        {
-            Assert.True(RunUntil(() => hero.Effect(1).activeSelf || hero.Effect(2).activeSelf, 20f), hero.card);
-            Assert.True(RunUntil(() => !hero.Effect(1).activeSelf && !hero.Effect(2).activeSelf, 10f), hero.card);
-        }
     }
 }
