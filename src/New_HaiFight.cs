@@ -201,6 +201,9 @@ public class New_HaiFight : MonoBehaviour {
         if (PK_HP_YH.isSiWang == true && PK_HP_YH.isPaiMing2 == true)
         {
             anim.SetBool("dead", true);
+            ef_atk01.SetActive(false);
+            ef_atk02.SetActive(false);
+            timePlus = false;
             ef_dead.SetActive(true);
             isAtk01 = false;
             isAtk02 = false;

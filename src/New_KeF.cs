@@ -229,6 +229,9 @@ public class New_KeF : MonoBehaviour {
         if (PK_HP_YH.isSiWang == true && PK_HP_YH.isPaiMing7 == true)
         {
             anim.SetBool("dead", true);
+            ef_atk01.SetActive(false);
+            ef_atk02.SetActive(false);
+            timePlus = false;
             isAtk01 = false;
             isAtk02 = false;
         }

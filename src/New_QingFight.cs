@@ -30,7 +30,7 @@ public class New_QingFight : MonoBehaviour {
 	
 	/// <summary>
 	/// While true, timeSkill advances and the active skill's animation and effect play; cleared
-	/// when that skill's run ends.
+	/// when that skill's run ends or the creature dies.
 	/// </summary>
 	private bool timePlus = false;//是否运行技能序列帧动画计时器,默认设为false
 	private bool isAtk01,isAtk02;//是否释放技能，默认设置为false
@@ -191,6 +191,9 @@ public class New_QingFight : MonoBehaviour {
 		//关于初始状态播放的动画
 		if(PK_HP_YH.isSiWang == true && PK_HP_YH.isPaiMing5 == true){
 			anim.SetBool("dead",true);
+			ef_atk01.SetActive(false);
+			ef_atk02.SetActive(false);
+			timePlus = false;
 			isAtk01 = false;
 			isAtk02 = false;
 		}

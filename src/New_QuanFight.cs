@@ -188,6 +188,10 @@ public class New_QuanFight : MonoBehaviour {
 		//关于初始状态播放的动画
 		if(PK_HP_YH.isSiWang == true && PK_HP_YH.isPaiMing3 == true){
 			anim.SetBool("dead",true);
+			ef_atk01.SetActive(false);
+			ef_atk02.SetActive(false);
+			ef_qilang.SetActive(false);
+			timePlus = false;
 			isAtk01 = false;
 			isAtk02 = false;
 		}

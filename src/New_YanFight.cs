@@ -175,6 +175,9 @@ public class New_YanFight : MonoBehaviour {
 		//关于初始状态播放的动画
 		if(PK_HP_YH.isSiWang == true && PK_HP_YH.isPaiMing1 == true){
 			anim.SetBool("dead",true);
+			ef_atk01.SetActive(false);
+			ef_atk02.SetActive(false);
+			timePlus = false;
 			isAtk01 = false;
 			isAtk02 = false;
 		}

@@ -190,6 +190,9 @@ public class New_YingWuF : MonoBehaviour {
 		//关于初始状态播放的动画
 		if(PK_HP_YH.isSiWang == true && PK_HP_YH.isPaiMing6 == true){
 			anim.SetBool("dead",true);
+			ef_atk01.SetActive(false);
+			ef_atk02.SetActive(false);
+			timePlus = false;
 			// The idle effect's legacy Animation must have a clip named "dead".
 			ef_idle.GetComponent<Animation>().Play("dead");
 			isAtk01 = false;

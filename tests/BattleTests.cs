@@ -44,6 +44,7 @@ public class BattleTests : GameTest
     [InlineData("hai", "wu")]
     [InlineData("yan", "quan")]
     [InlineData("qing", "xiang")]
+    [InlineData("yan", "qing")]
     public void AFightEndsAtTheFirstEmptyBar(string first, string second)
     {
         Scene scene = Fight(false, first, second);
@@ -63,6 +64,7 @@ public class BattleTests : GameTest
             Assert.Equal(RankingOrder[i] == fallen.card, Rankings[i]());
         Assert.True(fallen.model.GetComponent<Animator>().GetBool("dead"));
         Assert.False(standing.model.GetComponent<Animator>().GetBool("dead"));
+        Assert.False(fallen.Effect(1).activeSelf || fallen.Effect(2).activeSelf, fallen.card);
     }
 
     [Fact]
