@@ -86,13 +86,15 @@ public class New_YanFight : MonoBehaviour {
 
 		//不战斗模式的时候角色进行技能播放
 		if(OnTime_YH.isZD_ZS == false){
-			// No branch resets waitTime when isYanS goes false, so the sound can only play once
-			// per accumulated wait.
+			// The sound starts only on the first frames, within 0.1 s, of isYanS being true.
 			if(isYan == false && isYanS == true){
 				waitTime += Time.deltaTime;
 				if(waitTime <= 0.1f){
 					sound.Play();
 				}
+			}
+			if(isYanS == false){
+				waitTime = 0;
 			}
 			HP.SetActive(false);
 			if(isAtk01 == true && isAtk02 == false){

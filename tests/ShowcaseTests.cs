@@ -96,13 +96,23 @@ public class ShowcaseTests : GameTest
         }
     }
 
-    [Fact]
-    public void TheHerosSoundPlaysWhenItsCardIsFound()
+    [Theory]
+    [InlineData("qing")]
+    [InlineData("yan")]
+    public void TheHerosSoundPlaysWhenItsCardIsFoundAndFoundAgain(string card)
     {
-        Scene scene = Showcase("qing", false);
+        Scene scene = Showcase(card, false);
         AudioSource sound = scene.heroes[0].model.GetComponent<AudioSource>();
         Player.Run(1f);
         Assert.False(sound.isPlaying);
+        scene.heroes[0].Show();
+        Player.Frame();
+        Assert.True(sound.isPlaying);
+
+        Player.Run(1f);
+        typeof(AudioSource).GetProperty("isPlaying").SetValue(sound, false); // the sound has ended
+        scene.heroes[0].Hide();
+        Player.Frame();
         scene.heroes[0].Show();
         Player.Frame();
         Assert.True(sound.isPlaying);
