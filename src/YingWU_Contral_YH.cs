@@ -16,11 +16,11 @@ public class YingWU_Contral_YH : MonoBehaviour {
 		get;
 		set;
 	}
-	public static bool isQing01 {
+	public static bool isWu01 {
 		get;
 		set;
 	}
-	public static bool isQing02 {
+	public static bool isWu02 {
 		get;
 		set;
 	}
@@ -69,13 +69,13 @@ public class YingWU_Contral_YH : MonoBehaviour {
 					}else if(m_time <= 0.3f){
 						yingwuaAni.Play ("attack");
 						ef_qing_atk01.SetActive (true);
-						isCeshi = true;
+						isSkill01 = true;
 						yingwu_idle.SetActive (false);
 						// Clearing isskill06 makes one skill selection start only one attack.
 						Text.isskill06 = false;
 					}
 				}
-				if (isCeshi == true) {
+				if (isSkill01 == true) {
 					OnTime01 ();
 				}
 				if (Text.SkillSix > 56f && PK_HP_YH.isSiWang == false && Text.isskill06 == true) {
@@ -84,15 +84,15 @@ public class YingWU_Contral_YH : MonoBehaviour {
 					}else if(m_time <= 0.3f){
 						yingwuaAni.Play ("stand");
 						ef_qing_atk02.SetActive (true);
-						isQuan = true;
+						isSkill02 = true;
 						yingwu_idle.SetActive (false);
 						Text.isskill06 = false;
 					}
 				}
-				if (isQuan == true) {
+				if (isSkill02 == true) {
 					OnTime02 ();
 				}
-				if (PK_HP_YH.isSiWang == false && isCeshi == false && isQuan == false) {
+				if (PK_HP_YH.isSiWang == false && isSkill01 == false && isSkill02 == false) {
 					yingwuaAni.Play ("idle");
 					yingwu_idle.SetActive (true);
 
@@ -127,13 +127,13 @@ public class YingWU_Contral_YH : MonoBehaviour {
 								
 								yingwuaAni.Play ("attack");
 								ef_qing_atk01.SetActive (true);
-								isCeshi = true;
+								isSkill01 = true;
 								yingwu_idle.SetActive (false);
 						}
 				} else {
 						yingwu_idle.SetActive (false);
 				}
-				if (isCeshi == true) {
+				if (isSkill01 == true) {
 						OnTime01 ();
 				}
 				if (Skill_ZS_YH.isSkill02 == true && XuanZhuan.m_isSkill == true) {
@@ -143,7 +143,7 @@ public class YingWU_Contral_YH : MonoBehaviour {
 								
 								yingwuaAni.Play ("stand");
 								ef_qing_atk02.SetActive (true);
-								isQuan = true;
+								isSkill02 = true;
 								yingwu_idle.SetActive (false);
 						}
 				}
@@ -152,7 +152,7 @@ public class YingWU_Contral_YH : MonoBehaviour {
 						yingwu_idle.SetActive (true);
 				}
 		
-				if (isQuan == true) {
+				if (isSkill02 == true) {
 						OnTime02 ();
 				}
 		
@@ -176,9 +176,9 @@ public class YingWU_Contral_YH : MonoBehaviour {
 		}
 		else if (time >= 1.65f && Counter > 1)
 		{
-			isQing01 = true;
+			isWu01 = true;
 			ef_qing_atk01.SetActive(false);
-			isCeshi = false;
+			isSkill01 = false;
 		} 
 	}
 	void OnTime02()
@@ -194,14 +194,14 @@ public class YingWU_Contral_YH : MonoBehaviour {
 		}
 		else if (time >= 4.6f && Counter > 1)
 		{
-			isQing02 = true;
+			isWu02 = true;
 			ef_qing_atk02.SetActive(false);
-			isQuan = false;
+			isSkill02 = false;
 		} 
 	}
 
-	bool isCeshi;
-	bool isQuan;
+	bool isSkill01;
+	bool isSkill02;
 	bool m_isSiWang = true;
 	bool isTrigger;
 	void OverlapSphere_Test (Transform tra01, float radius01)
