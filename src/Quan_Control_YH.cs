@@ -128,8 +128,7 @@ public class Quan_Control_YH : MonoBehaviour
 
                 if (isSkill01)
                 {
-                    // OnTime02 is the one that ends Skill01.
-                    OnTime02();
+                    OnTime01();
                 }
 
                 if (Text.SkillThree > 26 && !PK_HP_YH.isSiWang && Text.isskill03)
@@ -154,8 +153,7 @@ public class Quan_Control_YH : MonoBehaviour
 
                 if (isSkill02)
                 {
-                    // OnTime01 is the one that ends Skill02.
-                    OnTime01();
+                    OnTime02();
                 }
             }
 
@@ -205,7 +203,7 @@ public class Quan_Control_YH : MonoBehaviour
 
                 if (isSkill01)
                 {
-                    OnTime02();
+                    OnTime01();
                 }
 
                 if (Skill_ZS_YH.isSkill02 && XuanZhuan.m_isSkill)
@@ -230,7 +228,7 @@ public class Quan_Control_YH : MonoBehaviour
 
                 if (isSkill02)
                 {
-                    OnTime01();
+                    OnTime02();
                 }
             }
         }
@@ -247,7 +245,7 @@ public class Quan_Control_YH : MonoBehaviour
     /// time is between 1.65 and 1.7 s, about 3 frames at 60 fps. If a frame misses it, time wraps
     /// and the wait starts over.
     /// </summary>
-    private void OnTime01()
+    private void OnTime02()
     {
         Counter += 1;
         if (Counter <= 1)
@@ -270,9 +268,9 @@ public class Quan_Control_YH : MonoBehaviour
     }
 
     /// <summary>
-    /// This uses the same window as OnTime01, but ends Skill01 and hides quan01.
+    /// This uses the same window as OnTime02, but ends Skill01 and hides quan01.
     /// </summary>
-    private void OnTime02()
+    private void OnTime01()
     {
         Counter += 1;
         if (Counter <= 1)
