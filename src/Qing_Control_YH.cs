@@ -278,8 +278,7 @@ public class Qing_Control_YH : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        GameObject M_Obj = other.gameObject;
-        if (M_Obj.tag.Equals("Untagged"))
+        if (other.gameObject.tag.Equals("Untagged"))
         {
             return;
         }
