@@ -5,8 +5,8 @@ public class Button_Huazhou : MonoBehaviour {//人物头像显示器
 	public GameObject[] Buttom_Name;
 
 	void Start () {
-		for (int isTagFalse = 0; isTagFalse < Buttom_Name.Length; isTagFalse++) {
-						Buttom_Name [isTagFalse].SetActive(false);
+		for (int i = 0; i < Buttom_Name.Length; i++) {
+						Buttom_Name [i].SetActive(false);
 				}
 
 	}

@@ -7,7 +7,7 @@ public class qidongluping : MonoBehaviour {
 	GameObject luping;//没有发光的录屏logo
 	GameObject noConnection;//没联上网络
 	bool isNoconnection;//判断有没有联网
-	float isShowtime;//判断显示时间
+	float showTime;//判断显示时间
 	
 
 
@@ -42,16 +42,16 @@ public class qidongluping : MonoBehaviour {
 			shipin.isTuiChu = false;
 
 		}
-		Debug.Log (isShowtime);
+		Debug.Log (showTime);
 
 		// The no-connection notice stays up for 3 seconds of accumulated frame time, then hides
 		// itself.
 		if (isNoconnection == true) {
 		
 			noConnection.SetActive(true);
-			isShowtime +=Time.deltaTime;
-			if (isShowtime >= 3.0f) {
-				isShowtime = 0;
+			showTime +=Time.deltaTime;
+			if (showTime >= 3.0f) {
+				showTime = 0;
 				isNoconnection = false;
 			}
 		}
